@@ -203,7 +203,38 @@ namespace WindowsFormsApp1webapi
 
         private void btn权限清空_Click(object sender, EventArgs e)
         {
+            if (string.IsNullOrEmpty(txtControllerSN.Text))
+            {
+                MessageBox.Show("请先输入9位数的设备序列号..");
+                return;
+            }
+            if (MessageBox.Show(((Button)sender).Text + "?", "确认", MessageBoxButtons.YesNo) == DialogResult.No)
+            {
+                return;
+            }
+            String desc = "权限清空";
+            txtReply.Text = "";
+            int controllerSN = int.Parse(txtControllerSN.Text);
 
+            JObject jo = new JObject();
+            jo.Add(new JProperty("jsonrpc", "2.0"));
+            jo.Add(new JProperty("method", "权限清空"));
+            jo.Add(new JProperty("params", new JArray(new JObject(new JProperty[] 
+                                 { 
+                                     new JProperty("设备序列号", controllerSN),
+                                 }))));
+            jo.Add(new JProperty("id", 4003));
+
+            String message = PushToWebWithjson(jo.ToString(), 3000);
+
+            if (message.Length == 0)
+            {
+                MessageBox.Show("通信失败!");
+                return;
+            }
+
+            showResult(message);
+            logInfo(String.Format("{0} {1}  {2} {3}", DateTime.Now.ToString("HH:mm:ss"), controllerSN, desc, successIsTrue(message) ? "成功." : "失败..."));
         }
 
         private void btn权限总数读取_Click(object sender, EventArgs e)
@@ -519,10 +550,6 @@ namespace WindowsFormsApp1webapi
 
 
 
-        private void btn开始实时监控_Click(object sender, EventArgs e)
-        {
-
-        }
         private void btn上传全部有用时段_Click(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(txtControllerSN.Text))

@@ -25,51 +25,12 @@ namespace WindowsFormsApp1webapi
     public partial class Form4查看版本_websocket : System.Windows.Forms.Form
     {
         private bool bWSServerConnected = false;
-        private System.Windows.Forms.Button btn采用外网测试服务器;
         int seqid = 0;
         int recordcount = 0;
 
-        private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.TextBox txtWSPort;
-        private System.Windows.Forms.TextBox txtHostIP;
-        private System.Windows.Forms.Label label197;
-        private System.Windows.Forms.TextBox txtNewRecords;
-        private System.Windows.Forms.Button btn开始实时监控;
-        private System.ComponentModel.BackgroundWorker backgroundWorker1;
-        private System.Windows.Forms.TextBox txt定时推送的信息;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.TextBox txtRefreshTime;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.TextBox txt模拟卡号;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.TextBox txt模拟进出;
-        private System.Windows.Forms.Button btn远程开门模拟卡号;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.TextBox txtDoorNO;
-        private System.Windows.Forms.Button btnStop;
-        private System.Windows.Forms.Label lblMonitorStatus;
-        private System.Windows.Forms.Button btn手动刷新;
         bool bActiveExtern = false;
         private System.Windows.Forms.TextBox txtDebugInfo;
-        private System.Windows.Forms.TextBox txtlogInfo;
-        private System.Windows.Forms.CheckBox chk非法卡远程开门;
-        private System.Windows.Forms.CheckBox chk自动清空过多数据;
-        private System.Windows.Forms.CheckBox chk透传二维码远程开门;
-        private System.Windows.Forms.Button btnHTTP;
-        private System.Windows.Forms.Timer timer1;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Button btnClear;
-        public System.Windows.Forms.ListView lstDoors;
-        private System.Windows.Forms.ImageList imageList1;
-        private System.Windows.Forms.Button btn远程开选定门;
-        private System.Windows.Forms.DataGridView dgvSwipe;
-        public System.Windows.Forms.TextBox txtControllerSN;
         private System.Windows.Forms.Button btnCheckVersion;
-        private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox txtHostUDPPort;
         private System.Windows.Forms.CheckBox chkDisplayNotConnected;
         private System.Windows.Forms.Button btnOpenLogfile;
@@ -82,7 +43,6 @@ namespace WindowsFormsApp1webapi
         private System.Windows.Forms.TextBox txtPortWeb;
         private System.Windows.Forms.DataGridView dgvFoundControllers;
         private WG3000_COMM.Basic.dfrmFind dfrmFind1;
-        private System.ComponentModel.IContainer components;
         private Button btn采用外网服务器39;
         private Button btnSwitchLocalhost;
         private ToolStripMenuItem 从UDP切换为TCP当前服务器ToolStripMenuItem;
@@ -100,14 +60,6 @@ namespace WindowsFormsApp1webapi
         private Label lblControllerCnt;
         private Label lblDealt;
         private Label lblSwipes;
-        private DataGridViewTextBoxColumn Column8;
-        private DataGridViewTextBoxColumn Column1;
-        private DataGridViewTextBoxColumn Column2;
-        private DataGridViewTextBoxColumn Column3;
-        private DataGridViewTextBoxColumn Column4;
-        private DataGridViewTextBoxColumn Column5;
-        private DataGridViewTextBoxColumn Column6;
-        private DataGridViewTextBoxColumn Column7;
         private Button btnSearch61005;
         private ToolStripMenuItem 服务器设置ToolStripMenuItem;
         private ToolStripMenuItem 配置第二个服务器ToolStripMenuItem;
@@ -995,6 +947,105 @@ namespace WindowsFormsApp1webapi
             }
             this.callFunc(string.Format("确定要对 控制器增加第二个服务器?", new object[0]),
                new ThreadStart(this.配置双服务器1为TCP2为UDPToolStripMenuItem_ClickReal));
+        }
+
+        private string secondServerIP = "";
+        private System.Collections.ArrayList gSelectcon = new System.Collections.ArrayList();
+        private System.Collections.ArrayList gSelectconOK = new System.Collections.ArrayList();
+        private System.Collections.ArrayList gSelectconFailed = new System.Collections.ArrayList();
+        private int gcloudport = 61005;
+        // Indexed by a controller's door-control byte.
+        private string[] doorControlStateDesc = new string[] { "异常", "常开", "常闭", "在线" };
+        private static readonly object wglogLock = new object();
+
+        private void stopWatching5sec()
+        {
+            bWatching5sec = false;
+        }
+
+        /// <summary>
+        /// The controller-setting commands stay off until they are confirmed once for the session.
+        /// </summary>
+        private bool checkActiveExtern()
+        {
+            if (!bActiveExtern && MessageBox.Show("确定要启用 控制器设置命令?", "确认", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                bActiveExtern = true;
+            }
+            return bActiveExtern;
+        }
+
+        private long byteToLong(byte[] buf, int start, int len)
+        {
+            long val = 0;
+            for (int i = len - 1; i >= 0; i--)
+            {
+                val = (val << 8) + buf[start + i];
+            }
+            return val;
+        }
+
+        private void wglog(string info)
+        {
+            wglogToFile("wglog.log", info);
+        }
+
+        private void wglogWrite(string info)
+        {
+            wglogToFile("wglog2025.log", info);
+        }
+
+        private void wglogSwipe(string info)
+        {
+            wglogToFile("wglogSwipe.log", info);
+        }
+
+        private void wglogToFile(string fileName, string info)
+        {
+            lock (wglogLock)
+            {
+                System.IO.File.AppendAllText(System.IO.Path.Combine(Application.StartupPath, fileName),
+                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + info + "\r\n");
+            }
+        }
+
+        public string PushToWebWithjson(string data, int TimeoutMs = 3000)
+        {
+            try
+            {
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(string.Format("http://{0}:{1}", txtHostIP.Text.Trim(), txtPortWeb.Text)));
+                byte[] postdatabytes = System.Text.Encoding.UTF8.GetBytes(data);
+                request.KeepAlive = false;
+                request.Timeout = TimeoutMs;
+                request.Method = "POST";
+                request.ContentType = "application/json";
+                request.ContentLength = postdatabytes.Length;
+                using (System.IO.Stream requestStream = request.GetRequestStream())
+                {
+                    requestStream.Write(postdatabytes, 0, postdatabytes.Length);
+                }
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(request.GetResponse().GetResponseStream(), System.Text.Encoding.UTF8))
+                {
+                    return sr.ReadToEnd();
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.ToString());
+            }
+            return "";
+        }
+
+        public bool successIsTrue(string strResult)
+        {
+            try
+            {
+                return (bool)JObject.Parse(strResult)["result"]["success"];
+            }
+            catch
+            {
+                return false;
+            }
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace WindowsFormsApp1webapi
 {
-    partial class Form2实时监控_websocket
+    partial class Form4查看版本_websocket
     {
         /// <summary>
         /// Required designer variable.
@@ -29,7 +29,7 @@ namespace WindowsFormsApp1webapi
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form2实时监控_websocket));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form4查看版本_websocket));
             this.btn采用外网测试服务器 = new System.Windows.Forms.Button();
             this.label12 = new System.Windows.Forms.Label();
             this.txtControllerSN = new System.Windows.Forms.TextBox();

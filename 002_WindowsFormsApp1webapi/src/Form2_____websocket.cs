@@ -12,21 +12,17 @@ using Newtonsoft.Json.Linq;
 
 namespace WindowsFormsApp1webapi
 {
-    public partial class Form2实时监控_websocket : Form
+    public partial class Form4查看版本_websocket : Form
     {
-        int seqid = 0;
         bool bStop = true;
-        int recordcount = 0;
         ArrayList arrSN = new ArrayList();
         Queue RecQueue = new Queue();
         Queue CmdQueue = new Queue();
 
-        public Form2实时监控_websocket()
+        public Form4查看版本_websocket()
         {
             InitializeComponent();
         }
-
-        bool bWSServerConnected = false;
 
         private void  btn开始实时监控_Click(object sender, EventArgs e)
         {
@@ -63,7 +59,6 @@ namespace WindowsFormsApp1webapi
             btnHTTP.Visible = false;
         }
 
-        delegate void dlgtdisplayNewestLog(string strResult);
         private void dlgtdisplayNewestLogEntry(string strResult)
         {
             if(strResult.StartsWith("["))
