@@ -77,6 +77,52 @@ namespace WindowsFormsApp1webapi
             this.Column6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column7 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.label9 = new System.Windows.Forms.Label();
+            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.tabPage2 = new System.Windows.Forms.TabPage();
+            this.dgvControllers = new System.Windows.Forms.DataGridView();
+            this.序号 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.SN = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.门号 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.状态 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.控制器数量 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.txtHostUDPPort = new System.Windows.Forms.TextBox();
+            this.txtPortWeb = new System.Windows.Forms.TextBox();
+            this.threadnumericUpDown1 = new System.Windows.Forms.NumericUpDown();
+            this.button查看通信不上的 = new System.Windows.Forms.Button();
+            this.lblDealt = new System.Windows.Forms.Label();
+            this.label11 = new System.Windows.Forms.Label();
+            this.dtpQueryRecordStartDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpQueryRecordStartTime = new System.Windows.Forms.DateTimePicker();
+            this.dtpQueryRecordEndDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpQueryRecordEndTime = new System.Windows.Forms.DateTimePicker();
+            this.txtDebugInfo = new System.Windows.Forms.TextBox();
+            this.从UDP切换为TCP当前服务器ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.从TCP切换为UDP当前服务器ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.修改第二个服务器的IPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.配置第二个服务器ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.配置双服务器1为UDP2为TCPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.配置双服务器1为TCP2为UDPToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.双UDP服务器设置ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.设置第二个服务器为公司测试8ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.启用门磁报警记录ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.停用门磁报警记录ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.查看门磁记录配置ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.上传192字节ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.启用通信异常重启5分钟ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.网络信息ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.开始实时监控5秒周期ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.暂停实时监控5秒周期ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.定时发送间隔toolStripComboBox1 = new System.Windows.Forms.ToolStripComboBox();
+            this.修改定时发送间隔ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.提取问题时间段的门禁记录001ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.contextMenuStrip1.SuspendLayout();
+            this.tabControl1.SuspendLayout();
+            this.tabPage1.SuspendLayout();
+            this.tabPage2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvControllers)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.threadnumericUpDown1)).BeginInit();
             this.groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvSwipe)).BeginInit();
             this.SuspendLayout();
@@ -549,11 +595,385 @@ namespace WindowsFormsApp1webapi
             this.label9.TabIndex = 162;
             this.label9.Text = "测试时 可以勾选 \r\n如下远程开门选项";
             // 
+            // contextMenuStrip1
+            // 
+            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.从UDP切换为TCP当前服务器ToolStripMenuItem,
+            this.从TCP切换为UDP当前服务器ToolStripMenuItem,
+            this.修改第二个服务器的IPToolStripMenuItem,
+            this.配置第二个服务器ToolStripMenuItem,
+            this.配置双服务器1为UDP2为TCPToolStripMenuItem,
+            this.配置双服务器1为TCP2为UDPToolStripMenuItem,
+            this.双UDP服务器设置ToolStripMenuItem,
+            this.设置第二个服务器为公司测试8ToolStripMenuItem,
+            this.启用门磁报警记录ToolStripMenuItem,
+            this.停用门磁报警记录ToolStripMenuItem,
+            this.查看门磁记录配置ToolStripMenuItem,
+            this.上传192字节ToolStripMenuItem,
+            this.启用通信异常重启5分钟ToolStripMenuItem,
+            this.网络信息ToolStripMenuItem,
+            this.开始实时监控5秒周期ToolStripMenuItem,
+            this.暂停实时监控5秒周期ToolStripMenuItem,
+            this.定时发送间隔toolStripComboBox1,
+            this.修改定时发送间隔ToolStripMenuItem,
+            this.提取问题时间段的门禁记录001ToolStripMenuItem});
+            this.contextMenuStrip1.Name = "contextMenuStrip1";
+            this.contextMenuStrip1.Size = new System.Drawing.Size(261, 440);
+            // 
+            // 从UDP切换为TCP当前服务器ToolStripMenuItem
+            // 
+            this.从UDP切换为TCP当前服务器ToolStripMenuItem.Name = "从UDP切换为TCP当前服务器ToolStripMenuItem";
+            this.从UDP切换为TCP当前服务器ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.从UDP切换为TCP当前服务器ToolStripMenuItem.Text = "从UDP切换为TCP当前服务器";
+            this.从UDP切换为TCP当前服务器ToolStripMenuItem.Click += new System.EventHandler(this.从UDP切换为TCP当前服务器ToolStripMenuItem_Click);
+            // 
+            // 从TCP切换为UDP当前服务器ToolStripMenuItem
+            // 
+            this.从TCP切换为UDP当前服务器ToolStripMenuItem.Name = "从TCP切换为UDP当前服务器ToolStripMenuItem";
+            this.从TCP切换为UDP当前服务器ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.从TCP切换为UDP当前服务器ToolStripMenuItem.Text = "从TCP切换为UDP当前服务器";
+            this.从TCP切换为UDP当前服务器ToolStripMenuItem.Click += new System.EventHandler(this.从TCP切换为UDP当前服务器ToolStripMenuItem_Click);
+            // 
+            // 修改第二个服务器的IPToolStripMenuItem
+            // 
+            this.修改第二个服务器的IPToolStripMenuItem.Name = "修改第二个服务器的IPToolStripMenuItem";
+            this.修改第二个服务器的IPToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.修改第二个服务器的IPToolStripMenuItem.Text = "修改第二个服务器的IP";
+            this.修改第二个服务器的IPToolStripMenuItem.Click += new System.EventHandler(this.修改第二个服务器的IPToolStripMenuItem_Click);
+            // 
+            // 配置第二个服务器ToolStripMenuItem
+            // 
+            this.配置第二个服务器ToolStripMenuItem.Name = "配置第二个服务器ToolStripMenuItem";
+            this.配置第二个服务器ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.配置第二个服务器ToolStripMenuItem.Text = "配置第二个服务器";
+            this.配置第二个服务器ToolStripMenuItem.Click += new System.EventHandler(this.配置第二个服务器ToolStripMenuItem_Click);
+            // 
+            // 配置双服务器1为UDP2为TCPToolStripMenuItem
+            // 
+            this.配置双服务器1为UDP2为TCPToolStripMenuItem.Name = "配置双服务器1为UDP2为TCPToolStripMenuItem";
+            this.配置双服务器1为UDP2为TCPToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.配置双服务器1为UDP2为TCPToolStripMenuItem.Text = "配置双服务器1为UDP2为TCP";
+            this.配置双服务器1为UDP2为TCPToolStripMenuItem.Click += new System.EventHandler(this.配置双服务器1为UDP2为TCPToolStripMenuItem_Click);
+            // 
+            // 配置双服务器1为TCP2为UDPToolStripMenuItem
+            // 
+            this.配置双服务器1为TCP2为UDPToolStripMenuItem.Name = "配置双服务器1为TCP2为UDPToolStripMenuItem";
+            this.配置双服务器1为TCP2为UDPToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.配置双服务器1为TCP2为UDPToolStripMenuItem.Text = "配置双服务器1为TCP2为UDP";
+            this.配置双服务器1为TCP2为UDPToolStripMenuItem.Click += new System.EventHandler(this.配置双服务器1为TCP2为UDPToolStripMenuItem_Click);
+            // 
+            // 双UDP服务器设置ToolStripMenuItem
+            // 
+            this.双UDP服务器设置ToolStripMenuItem.Name = "双UDP服务器设置ToolStripMenuItem";
+            this.双UDP服务器设置ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.双UDP服务器设置ToolStripMenuItem.Text = "双UDP服务器设置";
+            this.双UDP服务器设置ToolStripMenuItem.Click += new System.EventHandler(this.双UDP服务器设置ToolStripMenuItem_Click);
+            // 
+            // 设置第二个服务器为公司测试8ToolStripMenuItem
+            // 
+            this.设置第二个服务器为公司测试8ToolStripMenuItem.Name = "设置第二个服务器为公司测试8ToolStripMenuItem";
+            this.设置第二个服务器为公司测试8ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.设置第二个服务器为公司测试8ToolStripMenuItem.Text = "设置第二个服务器为公司测试8";
+            this.设置第二个服务器为公司测试8ToolStripMenuItem.Click += new System.EventHandler(this.设置第二个服务器为公司测试8ToolStripMenuItem_Click);
+            // 
+            // 启用门磁报警记录ToolStripMenuItem
+            // 
+            this.启用门磁报警记录ToolStripMenuItem.Name = "启用门磁报警记录ToolStripMenuItem";
+            this.启用门磁报警记录ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.启用门磁报警记录ToolStripMenuItem.Text = "启用门磁报警记录";
+            this.启用门磁报警记录ToolStripMenuItem.Click += new System.EventHandler(this.启用门磁报警记录ToolStripMenuItem_Click);
+            // 
+            // 停用门磁报警记录ToolStripMenuItem
+            // 
+            this.停用门磁报警记录ToolStripMenuItem.Name = "停用门磁报警记录ToolStripMenuItem";
+            this.停用门磁报警记录ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.停用门磁报警记录ToolStripMenuItem.Text = "停用门磁报警记录";
+            this.停用门磁报警记录ToolStripMenuItem.Click += new System.EventHandler(this.停用门磁报警记录ToolStripMenuItem_Click);
+            // 
+            // 查看门磁记录配置ToolStripMenuItem
+            // 
+            this.查看门磁记录配置ToolStripMenuItem.Name = "查看门磁记录配置ToolStripMenuItem";
+            this.查看门磁记录配置ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.查看门磁记录配置ToolStripMenuItem.Text = "查看门磁记录配置";
+            this.查看门磁记录配置ToolStripMenuItem.Click += new System.EventHandler(this.查看门磁记录配置ToolStripMenuItem_Click);
+            // 
+            // 上传192字节ToolStripMenuItem
+            // 
+            this.上传192字节ToolStripMenuItem.Name = "上传192字节ToolStripMenuItem";
+            this.上传192字节ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.上传192字节ToolStripMenuItem.Text = "上传192字节";
+            this.上传192字节ToolStripMenuItem.Click += new System.EventHandler(this.上传192字节ToolStripMenuItem_Click);
+            // 
+            // 启用通信异常重启5分钟ToolStripMenuItem
+            // 
+            this.启用通信异常重启5分钟ToolStripMenuItem.Name = "启用通信异常重启5分钟ToolStripMenuItem";
+            this.启用通信异常重启5分钟ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.启用通信异常重启5分钟ToolStripMenuItem.Text = "启用通信异常重启5分钟";
+            this.启用通信异常重启5分钟ToolStripMenuItem.Click += new System.EventHandler(this.启用通信异常重启5分钟ToolStripMenuItem_Click);
+            // 
+            // 网络信息ToolStripMenuItem
+            // 
+            this.网络信息ToolStripMenuItem.Name = "网络信息ToolStripMenuItem";
+            this.网络信息ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.网络信息ToolStripMenuItem.Text = "网络信息";
+            this.网络信息ToolStripMenuItem.Click += new System.EventHandler(this.网络信息ToolStripMenuItem_Click);
+            // 
+            // 开始实时监控5秒周期ToolStripMenuItem
+            // 
+            this.开始实时监控5秒周期ToolStripMenuItem.Name = "开始实时监控5秒周期ToolStripMenuItem";
+            this.开始实时监控5秒周期ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.开始实时监控5秒周期ToolStripMenuItem.Text = "开始实时监控5秒周期";
+            this.开始实时监控5秒周期ToolStripMenuItem.Click += new System.EventHandler(this.开始实时监控5秒周期ToolStripMenuItem_Click);
+            // 
+            // 暂停实时监控5秒周期ToolStripMenuItem
+            // 
+            this.暂停实时监控5秒周期ToolStripMenuItem.Name = "暂停实时监控5秒周期ToolStripMenuItem";
+            this.暂停实时监控5秒周期ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.暂停实时监控5秒周期ToolStripMenuItem.Text = "暂停实时监控5秒周期";
+            this.暂停实时监控5秒周期ToolStripMenuItem.Click += new System.EventHandler(this.暂停实时监控5秒周期ToolStripMenuItem_Click);
+            // 
+            // 定时发送间隔toolStripComboBox1
+            // 
+            this.定时发送间隔toolStripComboBox1.Items.AddRange(new object[] {
+            "5",
+            "10",
+            "20",
+            "30",
+            "60"});
+            this.定时发送间隔toolStripComboBox1.Name = "定时发送间隔toolStripComboBox1";
+            this.定时发送间隔toolStripComboBox1.Size = new System.Drawing.Size(121, 25);
+            this.定时发送间隔toolStripComboBox1.Text = "20";
+            // 
+            // 修改定时发送间隔ToolStripMenuItem
+            // 
+            this.修改定时发送间隔ToolStripMenuItem.Name = "修改定时发送间隔ToolStripMenuItem";
+            this.修改定时发送间隔ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.修改定时发送间隔ToolStripMenuItem.Text = "修改定时发送间隔";
+            this.修改定时发送间隔ToolStripMenuItem.Click += new System.EventHandler(this.修改定时发送间隔ToolStripMenuItem_Click);
+            // 
+            // 提取问题时间段的门禁记录001ToolStripMenuItem
+            // 
+            this.提取问题时间段的门禁记录001ToolStripMenuItem.Name = "提取问题时间段的门禁记录001ToolStripMenuItem";
+            this.提取问题时间段的门禁记录001ToolStripMenuItem.Size = new System.Drawing.Size(260, 22);
+            this.提取问题时间段的门禁记录001ToolStripMenuItem.Text = "提取问题时间段的门禁记录001";
+            this.提取问题时间段的门禁记录001ToolStripMenuItem.Click += new System.EventHandler(this.提取问题时间段的门禁记录001ToolStripMenuItem_Click);
+            // 
+            // tabControl1
+            // 
+            this.tabControl1.Controls.Add(this.tabPage1);
+            this.tabControl1.Controls.Add(this.tabPage2);
+            this.tabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left)));
+            this.tabControl1.Location = new System.Drawing.Point(1004, 12);
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.SelectedIndex = 0;
+            this.tabControl1.Size = new System.Drawing.Size(490, 713);
+            this.tabControl1.TabIndex = 163;
+            // 
+            // tabPage1
+            // 
+            this.tabPage1.Controls.Add(this.dgvControllers);
+            this.tabPage1.Controls.Add(this.label11);
+            this.tabPage1.Controls.Add(this.dtpQueryRecordEndTime);
+            this.tabPage1.Controls.Add(this.dtpQueryRecordEndDate);
+            this.tabPage1.Controls.Add(this.dtpQueryRecordStartTime);
+            this.tabPage1.Controls.Add(this.dtpQueryRecordStartDate);
+            this.tabPage1.Controls.Add(this.lblDealt);
+            this.tabPage1.Controls.Add(this.button查看通信不上的);
+            this.tabPage1.Controls.Add(this.threadnumericUpDown1);
+            this.tabPage1.Controls.Add(this.txtPortWeb);
+            this.tabPage1.Controls.Add(this.txtHostUDPPort);
+            this.tabPage1.Location = new System.Drawing.Point(4, 22);
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage1.Size = new System.Drawing.Size(482, 687);
+            this.tabPage1.TabIndex = 0;
+            this.tabPage1.Text = "控制器";
+            this.tabPage1.UseVisualStyleBackColor = true;
+            // 
+            // tabPage2
+            // 
+            this.tabPage2.Controls.Add(this.txtDebugInfo);
+            this.tabPage2.Location = new System.Drawing.Point(4, 22);
+            this.tabPage2.Name = "tabPage2";
+            this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage2.Size = new System.Drawing.Size(482, 687);
+            this.tabPage2.TabIndex = 1;
+            this.tabPage2.Text = "调试信息";
+            this.tabPage2.UseVisualStyleBackColor = true;
+            // 
+            // txtHostUDPPort
+            // 
+            this.txtHostUDPPort.Location = new System.Drawing.Point(6, 6);
+            this.txtHostUDPPort.Name = "txtHostUDPPort";
+            this.txtHostUDPPort.Size = new System.Drawing.Size(60, 21);
+            this.txtHostUDPPort.TabIndex = 0;
+            this.txtHostUDPPort.Text = "61005";
+            // 
+            // txtPortWeb
+            // 
+            this.txtPortWeb.Location = new System.Drawing.Point(72, 6);
+            this.txtPortWeb.Name = "txtPortWeb";
+            this.txtPortWeb.Size = new System.Drawing.Size(60, 21);
+            this.txtPortWeb.TabIndex = 1;
+            this.txtPortWeb.Text = "61080";
+            // 
+            // threadnumericUpDown1
+            // 
+            this.threadnumericUpDown1.Location = new System.Drawing.Point(138, 6);
+            this.threadnumericUpDown1.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.threadnumericUpDown1.Name = "threadnumericUpDown1";
+            this.threadnumericUpDown1.Size = new System.Drawing.Size(50, 21);
+            this.threadnumericUpDown1.TabIndex = 2;
+            this.threadnumericUpDown1.Value = new decimal(new int[] {
+            4,
+            0,
+            0,
+            0});
+            // 
+            // button查看通信不上的
+            // 
+            this.button查看通信不上的.Location = new System.Drawing.Point(194, 5);
+            this.button查看通信不上的.Name = "button查看通信不上的";
+            this.button查看通信不上的.Size = new System.Drawing.Size(120, 23);
+            this.button查看通信不上的.TabIndex = 3;
+            this.button查看通信不上的.Text = "查看通信不上的";
+            this.button查看通信不上的.UseVisualStyleBackColor = true;
+            this.button查看通信不上的.Click += new System.EventHandler(this.button查看通信不上的_Click);
+            // 
+            // lblDealt
+            // 
+            this.lblDealt.AutoSize = true;
+            this.lblDealt.Location = new System.Drawing.Point(324, 10);
+            this.lblDealt.Name = "lblDealt";
+            this.lblDealt.Size = new System.Drawing.Size(11, 12);
+            this.lblDealt.TabIndex = 4;
+            this.lblDealt.Text = "0";
+            // 
+            // dtpQueryRecordStartDate
+            // 
+            this.dtpQueryRecordStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpQueryRecordStartDate.Location = new System.Drawing.Point(6, 34);
+            this.dtpQueryRecordStartDate.Name = "dtpQueryRecordStartDate";
+            this.dtpQueryRecordStartDate.Size = new System.Drawing.Size(100, 21);
+            this.dtpQueryRecordStartDate.TabIndex = 5;
+            // 
+            // dtpQueryRecordStartTime
+            // 
+            this.dtpQueryRecordStartTime.CustomFormat = "HH:mm:ss";
+            this.dtpQueryRecordStartTime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpQueryRecordStartTime.Location = new System.Drawing.Point(112, 34);
+            this.dtpQueryRecordStartTime.Name = "dtpQueryRecordStartTime";
+            this.dtpQueryRecordStartTime.ShowUpDown = true;
+            this.dtpQueryRecordStartTime.Size = new System.Drawing.Size(80, 21);
+            this.dtpQueryRecordStartTime.TabIndex = 6;
+            this.dtpQueryRecordStartTime.Value = new System.DateTime(2024, 1, 1, 0, 0, 0, 0);
+            // 
+            // dtpQueryRecordEndDate
+            // 
+            this.dtpQueryRecordEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpQueryRecordEndDate.Location = new System.Drawing.Point(200, 34);
+            this.dtpQueryRecordEndDate.Name = "dtpQueryRecordEndDate";
+            this.dtpQueryRecordEndDate.Size = new System.Drawing.Size(100, 21);
+            this.dtpQueryRecordEndDate.TabIndex = 7;
+            // 
+            // dtpQueryRecordEndTime
+            // 
+            this.dtpQueryRecordEndTime.CustomFormat = "HH:mm:ss";
+            this.dtpQueryRecordEndTime.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpQueryRecordEndTime.Location = new System.Drawing.Point(306, 34);
+            this.dtpQueryRecordEndTime.Name = "dtpQueryRecordEndTime";
+            this.dtpQueryRecordEndTime.ShowUpDown = true;
+            this.dtpQueryRecordEndTime.Size = new System.Drawing.Size(80, 21);
+            this.dtpQueryRecordEndTime.TabIndex = 8;
+            this.dtpQueryRecordEndTime.Value = new System.DateTime(2024, 1, 1, 23, 59, 59, 0);
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new System.Drawing.Point(6, 64);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(95, 12);
+            this.label11.TabIndex = 9;
+            this.label11.Text = "第二个服务器IP: ";
+            // 
+            // dgvControllers
+            // 
+            this.dgvControllers.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.序号,
+            this.SN,
+            this.门号,
+            this.状态,
+            this.控制器数量});
+            this.dgvControllers.AllowUserToAddRows = false;
+            this.dgvControllers.AllowUserToDeleteRows = false;
+            this.dgvControllers.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left)));
+            this.dgvControllers.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvControllers.ContextMenuStrip = this.contextMenuStrip1;
+            this.dgvControllers.Location = new System.Drawing.Point(6, 84);
+            this.dgvControllers.Name = "dgvControllers";
+            this.dgvControllers.ReadOnly = true;
+            this.dgvControllers.RowTemplate.Height = 23;
+            this.dgvControllers.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvControllers.Size = new System.Drawing.Size(470, 597);
+            this.dgvControllers.TabIndex = 10;
+            // 
+            // 序号
+            // 
+            this.序号.HeaderText = "序号";
+            this.序号.Name = "序号";
+            this.序号.ReadOnly = true;
+            this.序号.Width = 40;
+            // 
+            // SN
+            // 
+            this.SN.HeaderText = "SN";
+            this.SN.Name = "SN";
+            this.SN.ReadOnly = true;
+            this.SN.Width = 80;
+            // 
+            // 门号
+            // 
+            this.门号.HeaderText = "门号";
+            this.门号.Name = "门号";
+            this.门号.ReadOnly = true;
+            this.门号.Width = 40;
+            // 
+            // 状态
+            // 
+            this.状态.HeaderText = "状态";
+            this.状态.Name = "状态";
+            this.状态.ReadOnly = true;
+            this.状态.Width = 80;
+            // 
+            // 控制器数量
+            // 
+            this.控制器数量.HeaderText = "控制器数量";
+            this.控制器数量.Name = "控制器数量";
+            this.控制器数量.ReadOnly = true;
+            this.控制器数量.Width = 80;
+            // 
+            // txtDebugInfo
+            // 
+            this.txtDebugInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtDebugInfo.Location = new System.Drawing.Point(3, 3);
+            this.txtDebugInfo.Multiline = true;
+            this.txtDebugInfo.Name = "txtDebugInfo";
+            this.txtDebugInfo.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+            this.txtDebugInfo.Size = new System.Drawing.Size(476, 681);
+            this.txtDebugInfo.TabIndex = 0;
+            // 
             // Form2实时监控_websocket
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1008, 729);
+            this.ClientSize = new System.Drawing.Size(1500, 729);
+            this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.label9);
             this.Controls.Add(this.dgvSwipe);
             this.Controls.Add(this.btn远程开选定门);
@@ -588,6 +1008,14 @@ namespace WindowsFormsApp1webapi
             this.Name = "Form2实时监控_websocket";
             this.Text = "Form2 实时监控_websocket";
             this.Load += new System.EventHandler(this.Form2实时监控_websocket_Load);
+            this.contextMenuStrip1.ResumeLayout(false);
+            this.tabControl1.ResumeLayout(false);
+            this.tabPage1.ResumeLayout(false);
+            this.tabPage1.PerformLayout();
+            this.tabPage2.ResumeLayout(false);
+            this.tabPage2.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvControllers)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.threadnumericUpDown1)).EndInit();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvSwipe)).EndInit();
