@@ -81,11 +81,12 @@ namespace WindowsFormsApp1webapi
 	 Stream requestStream = request.GetRequestStream();
 	 requestStream.Write(postdatabytes, 0, postdatabytes.Length);
 	 requestStream.Close();
-	 // The response and reader are never closed. KeepAlive is false, so each request uses a new
-	 // connection.
+	 // Closing the reader closes the response too; an open response holds one of the host's few
+	 // connections, and the next requests wait for it until they time out.
 	 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 	 StreamReader sr = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
 	 request_result = sr.ReadToEnd();
+	 sr.Close();
 	 }
 	 catch (Exception e)
 	 {
