@@ -372,6 +372,8 @@ namespace WindowsFormsApp1webapi
                 writer.Options = options;
 
                 System.Drawing.Bitmap map = writer.Write(content);
+                // Mono's screen drawing shows the writer's 24-bit bitmap blank; a 32-bit copy shows.
+                map = new System.Drawing.Bitmap(map);
                 pictureBoxQr.Image = map;
 
                 pictureBoxQr.Visible = true;
