@@ -100,6 +100,16 @@ namespace WindowsFormsApp1webapi
                             if (Controller == 0)
                                 continue;
 
+                            for (int did = 1; did <= Controller / 100000000; did++)
+                            {
+                                string state = Math.Abs(timeDiff.TotalMilliseconds) > 60000 ? "???    断开" : (string)jsonVal[i][did + "号门"];
+                                DataGridViewRow row = dgvControllers.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (int)r.Cells[1].Value == Controller && (int)r.Cells[2].Value == did);
+                                if (row == null)
+                                    dgvControllers.Rows.Add(dgvControllers.Rows.Count + 1, Controller, did, state, jsonVal.Count);
+                                else
+                                    row.Cells[3].Value = state;
+                            }
+
                             lstDoors.View = View.Tile;//设置显示样式
 
                             if (arrSN.IndexOf(Controller) < 0)

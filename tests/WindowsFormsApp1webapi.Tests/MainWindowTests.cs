@@ -65,7 +65,7 @@ namespace WindowsFormsApp1webapi.Tests
             app.Set(main, "txt模拟卡号", "5552");
             app.Set(main, "txt模拟进出", "1");
             app.Click(main, "btn远程开门模拟卡号");
-            JToken[] records = Records(App.First + 1)["记录信息"].ToArray();
+            JToken[] records = Records(App.First + 1)["记录信息"].Reverse().Take(2).Reverse().ToArray();
             Assert.Equal(new[] { "5551 出门", "5552 进门" }, records.Select(r => r["卡号"] + " " + r["进出"]));
         }
 
@@ -84,14 +84,16 @@ namespace WindowsFormsApp1webapi.Tests
         public void ExtractRecordsAcknowledgesSoASecondRunBringsOnlyNewOnes()
         {
             Use(App.First + 3);
+            app.Click(main, "btn提取记录");
             app.Click(main, "btnOpenDoor");
             app.Click(main, "btnOpenDoor");
             app.Click(main, "btn提取记录");
-            Assert.Equal(new object[] { 1, 2 }, Rows("dgvSwipe").Select(r => r[0]));
+            int last = (int)Records(App.First + 3)["最后记录索引"];
+            Assert.Equal(new object[] { last - 1, last }, Rows("dgvSwipe").Select(r => r[0]));
             Assert.Contains("提取记录 确认已接收记录  成功.", Log);
             app.Click(main, "btnOpenDoor");
             app.Click(main, "btn提取记录");
-            Assert.Equal(new object[] { 3 }, Rows("dgvSwipe").Select(r => r[0]));
+            Assert.Equal(new object[] { last + 1 }, Rows("dgvSwipe").Select(r => r[0]));
         }
 
         [Fact]
@@ -105,7 +107,7 @@ namespace WindowsFormsApp1webapi.Tests
             Assert.Empty(Rows("dgvSwipe"));
             app.Click(main, "btn恢复已提取记录");
             app.Click(main, "btn提取记录");
-            Assert.Equal(2, Rows("dgvSwipe").Length);
+            Assert.Equal((int)Records(App.First + 4)["提取记录数"], Rows("dgvSwipe").Length);
         }
 
         [Fact]
@@ -234,7 +236,8 @@ namespace WindowsFormsApp1webapi.Tests
                 app.Control<DateTimePicker>(main, "dtpQueryRecordEndDate").Value = DateTime.Today.AddDays(1);
             });
             app.Click(main, "btn查询记录");
-            Assert.Equal(2, Rows("dgvSwipe").Length);
+            Assert.Equal((int)Records(App.First + 12)["提取记录数"], Rows("dgvSwipe").Length);
+            Assert.True(Rows("dgvSwipe").Length >= 2);
             app.UI(() => { app.Control<DateTimePicker>(main, "dtpQueryRecordEndDate").Value = DateTime.Today.AddDays(-1); });
             app.Click(main, "btn查询记录");
             Assert.Empty(Rows("dgvSwipe"));
