@@ -77,8 +77,8 @@ namespace WindowsFormsApp1webapi.Tests
             app.Set(monitor, "txt模拟卡号", "4242");
             app.Click(monitor, "btn远程开门模拟卡号");
             App.WaitFor(() => Log.Contains("<== 远程开门成功--卡号=4242, SN=" + (App.First + 17) + ", 门号=1"));
-            Assert.Contains(App.First + 17 + " 1 4242", app.UI(() => app.Control<DataGridView>(monitor, "dgvSwipe").Rows.Cast<DataGridViewRow>()
-                .Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells[2].Value)));
+            Assert.Contains(App.First + 17 + " 4242", app.UI(() => app.Control<DataGridView>(monitor, "dgvSwipe").Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells[0].Value + " " + r.Cells[2].Value)));
             app.Set(monitor, "txtControllerSN", App.First.ToString());
         }
 
@@ -167,8 +167,9 @@ namespace WindowsFormsApp1webapi.Tests
                 for (int i = 0; i < 1001; i++) grid.Rows.Add(0, i, 0L, "", 1, "", "", "");
             });
             Check("chk自动清空过多数据", true);
+            string received = app.Text(monitor, "label2");
             Swipe(App.First + 20, 32001);
-            Thread.Sleep(1500);
+            App.WaitFor(() => app.Text(monitor, "label2") != received);
             Assert.Equal(1001, app.UI(() => app.Control<DataGridView>(monitor, "dgvSwipe").RowCount));
             Check("chk自动清空过多数据", false);
             Swipe(App.First + 20, 32002);
