@@ -80,6 +80,7 @@ static class CloudServer
     static readonly Dictionary<int, Controller> Controllers = new Dictionary<int, Controller>();
     static readonly DateTime Started = DateTime.Now;
     static WebSocketServer wss;
+    static Timer push;
 
     static void Main(string[] args)
     {
@@ -116,7 +117,7 @@ static class CloudServer
         UdpClient udpServer = new UdpClient(new IPEndPoint(IPAddress.Any, udp));
         new Thread(() => ServeUdp(udpServer)) { IsBackground = true }.Start();
 
-        Timer push = new Timer(_ => Broadcast(ControllerList()), null, 30000, 30000);
+        push = new Timer(_ => Broadcast(ControllerList()), null, 30000, 30000);
         Console.WriteLine("stand-in cloud server: http {0}, ws {1}, udp {2}, controllers {3}", http, ws, udp, string.Join(" ", args.Where(a => !a.StartsWith("--"))));
         Thread.Sleep(Timeout.Infinite);
     }
