@@ -67,13 +67,19 @@ namespace WindowsFormsApp1webapi.Tests
 
         public void Dispose()
         {
-            UI(() =>
+            try
             {
-                Monitor.Close();
-                Main.Close();
-            });
-            ui.Join(5000);
-            if (!stub.HasExited) stub.Kill();
+                UI(() =>
+                {
+                    Monitor.Close();
+                    Main.Close();
+                });
+                ui.Join(5000);
+            }
+            finally
+            {
+                if (!stub.HasExited) stub.Kill();
+            }
         }
 
         private void Answer()

@@ -35,9 +35,12 @@ namespace WindowsFormsApp1webapi.Tests
         {
             app.Click(monitor, "btnStop");
             App.WaitFor(() => !app.UI(() => app.Control<BackgroundWorker>(monitor, "backgroundWorker1").IsBusy), 15000);
+            app.Click(monitor, "btnClear");
             app.Set(monitor, "txtHostIP", host);
             app.Set(monitor, "txtWSPort", "61081");
             app.Click(monitor, "btn开始实时监控");
+            // connected again once the controller list it asks for has come
+            App.WaitFor(() => app.Text(monitor, "txt定时推送的信息") != "", 15000);
         }
 
         private static JObject Swipe(int sn, long card)
@@ -112,7 +115,6 @@ namespace WindowsFormsApp1webapi.Tests
             Assert.Equal("监控 停止...", app.Text(monitor, "lblMonitorStatus"));
             Assert.Equal(new[] { "先 开始 实时监控" }, app.Click(monitor, "btn远程开门模拟卡号"));
             Start("localhost");
-            App.WaitFor(() => app.Text(monitor, "label7") == "ws服务器 已连接");
             Assert.Equal("正在实时监控中...", app.Text(monitor, "lblMonitorStatus"));
         }
 
@@ -127,7 +129,6 @@ namespace WindowsFormsApp1webapi.Tests
             Thread.Sleep(1500);
             Assert.Equal("ws服务器 未连接???", app.Text(monitor, "label7"));
             Start("localhost");
-            App.WaitFor(() => app.Text(monitor, "label7") == "ws服务器 已连接", 15000);
             app.Set(monitor, "txtControllerSN", App.First.ToString());
         }
 
