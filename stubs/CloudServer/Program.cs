@@ -185,11 +185,6 @@ static class CloudServer
             result = Run((string)req["method"], (req["params"] as JArray)?.FirstOrDefault() as JObject ?? new JObject(), ref pushed, ref sn);
         }
         if (pushed != null) Broadcast(new JArray(pushed.ToJson(sn)).ToString());
-        if (result["二维码扫描"] != null)
-        {
-            Broadcast(new JArray(result["二维码扫描"]).ToString());
-            result.Remove("二维码扫描");
-        }
         return new JObject(new JProperty("jsonrpc", "2.0"), new JProperty("result", result), new JProperty("id", req["id"]));
     }
 
@@ -229,8 +224,8 @@ static class CloudServer
                     string text = (string)p["二维码"];
                     string passThrough;
                     if (c.Functions.TryGetValue("二维码透传", out passThrough) && passThrough == "禁用") return Fail("二维码透传已禁用");
-                    ok.Add("二维码扫描", new JObject(new JProperty("SN", c.SN), new JProperty("门号", door), new JProperty("进出", (int?)p["进出"] == 2 ? "出门" : "进门"),
-                        new JProperty("原始十六进制数据", BitConverter.ToString(Encoding.UTF8.GetBytes(text)).Replace("-", "")), new JProperty("转换为字符串", text)));
+                    Broadcast(new JArray(new JObject(new JProperty("SN", c.SN), new JProperty("门号", door), new JProperty("进出", (int?)p["进出"] == 2 ? "出门" : "进门"),
+                        new JProperty("原始十六进制数据", BitConverter.ToString(Encoding.UTF8.GetBytes(text)).Replace("-", "")), new JProperty("转换为字符串", text))).ToString());
                     return ok;
                 }
             case "查询控制器状态":
