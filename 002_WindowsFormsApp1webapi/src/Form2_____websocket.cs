@@ -46,6 +46,11 @@ namespace WindowsFormsApp1webapi
 
         private void logInfo(string info)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler(delegate { logInfo(info); }));   //处理跨线程访问
+                return;
+            }
             seqid++;
             txtlogInfo.AppendText(seqid.ToString() + ") ");
             txtlogInfo.AppendText(info);

@@ -45,6 +45,9 @@ namespace WindowsFormsApp1webapi.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             });
+            // tests/run ends the stand-in by this id, however the runner ends
+            string pids = Environment.GetEnvironmentVariable("STUB_PIDS");
+            if (pids != null) File.AppendAllText(pids, stub.Id + "\n");
             if (stub.StandardOutput.ReadLine() == null) throw new InvalidOperationException("the stand-in did not start: are its ports taken?");
             ManualResetEvent ready = new ManualResetEvent(false);
             ui = new Thread(() =>
@@ -105,12 +108,15 @@ namespace WindowsFormsApp1webapi.Tests
 
         public void UI(Action action)
         {
-            Main.Invoke(action);
+            UI(() => { action(); return 0; });
         }
 
+        /// <summary>Runs on the UI thread; fails, rather than hangs, once that thread no longer answers.</summary>
         public T UI<T>(Func<T> func)
         {
-            return (T)Main.Invoke(func);
+            IAsyncResult call = Main.BeginInvoke(func);
+            Assert.True(call.AsyncWaitHandle.WaitOne(30000), "the UI thread does not answer");
+            return (T)Main.EndInvoke(call);
         }
 
         public T Control<T>(Form form, string name)

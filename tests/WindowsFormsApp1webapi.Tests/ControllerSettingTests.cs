@@ -164,6 +164,20 @@ namespace WindowsFormsApp1webapi.Tests
         }
 
         [Fact]
+        public void RepeatedConfigurationQueriesScrollTheLogAndTheWindowsKeepAnswering()
+        {
+            Select(App.First + 18, App.First + 19);
+            for (int i = 1; i <= 15; i++)
+            {
+                Menu("查看门磁记录配置");
+                App.WaitFor(() => System.Text.RegularExpressions.Regex.Matches(Log, "---SN=").Count == 2 * i, 15000);
+            }
+            // Mono's scroll bar of the log box: appending from a worker thread froze once it moved
+            FieldInfo vscroll = typeof(TextBoxBase).GetField("vscroll", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.True(app.UI(() => ((ScrollBar)vscroll.GetValue(app.Control<TextBox>(monitor, "txtlogInfo"))).Value) > 0, "the log box has not scrolled");
+        }
+
+        [Fact]
         public void NetworkInformationShowsTheCountersAndSkipsADisconnectedController()
         {
             int a = App.First + 20;
