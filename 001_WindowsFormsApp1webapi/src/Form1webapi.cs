@@ -541,7 +541,7 @@ namespace WindowsFormsApp1webapi
             }
             // Checks the length of the parsed number, not of the text, so a leading zero ("012345"
             // becomes 12345) or a sign fails the six-digit check.
-            if (cardNO.ToString().Length != 6) { MessageBox.Show("请先输入6位数字的临时密码.."); return; }
+            if (cardNO.ToString().Length != 6 || cardNO < 0) { MessageBox.Show("请先输入6位数字的临时密码.."); return; }
 
             // These strings use a semicolon before the seconds; they are sent exactly as written,
             // and the same-day values below keep that format.
@@ -698,16 +698,17 @@ namespace WindowsFormsApp1webapi
 
                 webRequest.ContentLength = byteArray.Length;
 
-                Stream newStream = webRequest.GetRequestStream();
-                // Send the data.
-                newStream.Write(byteArray, 0, byteArray.Length);   //写入参数
-                newStream.Close();
+                using (Stream newStream = webRequest.GetRequestStream())
+                {
+                    // Send the data.
+                    newStream.Write(byteArray, 0, byteArray.Length);   //写入参数
+                }
 
-                HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-
-                returnData = sr.ReadToEnd(); //返回的网页内容保存在这个字符串里
-                sr.Close();
+                using (HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse())
+                using (StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                {
+                    returnData = sr.ReadToEnd(); //返回的网页内容保存在这个字符串里
+                }
 
                 return returnData;
             }

@@ -23,7 +23,7 @@ namespace WindowsFormsApp1webapi
 			{
 				string ip = txtHostIP.Text.Trim();
 				int udpPort = 61005;
-				int.TryParse(txtHostUDPPort.Text, out udpPort);
+				if (!int.TryParse(txtHostUDPPort.Text, out udpPort)) udpPort = 61005;
 				// "localhost" is turned into the loopback address before it is sent.
 				if(ip.ToLower()== "localhost")
 				{
@@ -132,7 +132,7 @@ namespace WindowsFormsApp1webapi
 
 				}
 				gcloudip = txtHostIP.Text.Trim();
-				int.TryParse(txtHostUDPPort.Text, out gcloudport);
+				if (!int.TryParse(txtHostUDPPort.Text, out gcloudport)) gcloudport = 61005;
 
 				// The flag has to be true before the threads start, because each thread checks it
 				// once on entry and exits at once if it is false.
@@ -413,7 +413,7 @@ namespace WindowsFormsApp1webapi
 			{
 				string ip = txtHostIP.Text.Trim();
 				int udpPort = 61005;
-				int.TryParse(txtHostUDPPort.Text, out udpPort);
+				if (!int.TryParse(txtHostUDPPort.Text, out udpPort)) udpPort = 61005;
 
 				ArrayList arrGoodVal = new ArrayList();
 				foreach (DataGridViewRow row in dgvControllers.Rows)

@@ -42,10 +42,9 @@ namespace WindowsFormsApp1webapi
             if (this.dgvControllers.SelectedRows.Count > 0)
             {
                 string hostip = this.txtHostIP.Text.Trim();
-                // 61005 is only the fallback. TryParse sets hostport to 0 when the text is not a
-                // number, so an unparsable port field sends to port 0.
+                // 61005 is only the fallback, used when the port field does not hold a number.
                 int hostport = 61005;
-                int.TryParse(this.txtHostUDPPort.Text, out hostport);
+                if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
                 // The address is later passed to IPAddress.Parse, which does not accept a host
                 // name, so "localhost" is mapped to the loopback literal here.
                 if (hostip.ToLower() == "localhost")
@@ -204,7 +203,7 @@ namespace WindowsFormsApp1webapi
 
             string hostip = this.txtHostIP.Text.Trim();
             int hostport = 61005;
-            int.TryParse(this.txtHostUDPPort.Text, out hostport);
+            if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
             if (hostip.ToLower() == "localhost")
             {
                 hostip = "127.0.0.1";
@@ -254,7 +253,7 @@ namespace WindowsFormsApp1webapi
             {
                 string hostip = this.txtHostIP.Text.Trim();
                 int hostport = 61005;
-                int.TryParse(this.txtHostUDPPort.Text, out hostport);
+                if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
                 if (hostip.ToLower() == "localhost")
                 {
                     hostip = "127.0.0.1";
@@ -418,7 +417,7 @@ namespace WindowsFormsApp1webapi
             {
                 string hostip = this.txtHostIP.Text.Trim();
                 int hostport = 61005;
-                int.TryParse(this.txtHostUDPPort.Text, out hostport);
+                if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
                 if (hostip.ToLower() == "localhost")
                 {
                     hostip = "127.0.0.1";
@@ -516,7 +515,7 @@ namespace WindowsFormsApp1webapi
             {
                 string hostip = this.txtHostIP.Text.Trim();
                 int hostport = 61005;
-                int.TryParse(this.txtHostUDPPort.Text, out hostport);
+                if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
                 if (hostip.ToLower() == "localhost")
                 {
                     hostip = "127.0.0.1";
@@ -559,7 +558,7 @@ namespace WindowsFormsApp1webapi
             {
                 string hostip = this.txtHostIP.Text.Trim();
                 int hostport = 61005;
-                int.TryParse(this.txtHostUDPPort.Text, out hostport);
+                if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
                 if (hostip.ToLower() == "localhost")
                 {
                     hostip = "127.0.0.1";
@@ -649,7 +648,7 @@ namespace WindowsFormsApp1webapi
             {
                 string hostip = this.txtHostIP.Text.Trim();
                 int hostport = 61005;
-                int.TryParse(this.txtHostUDPPort.Text, out hostport);
+                if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
                 if (hostip.ToLower() == "localhost")
                 {
                     hostip = "127.0.0.1";
@@ -735,7 +734,7 @@ namespace WindowsFormsApp1webapi
             ArrayList snArray0 = new ArrayList();
             string hostip = this.txtHostIP.Text.Trim();
             int hostport = 61005;
-            int.TryParse(this.txtHostUDPPort.Text, out hostport);
+            if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
             // j counts unique SNs, disconnected ones included, and numbers the log lines.
             int j = 0;
             foreach (DataGridViewRow d in this.dgvControllers.SelectedRows)
@@ -969,7 +968,7 @@ namespace WindowsFormsApp1webapi
             {
                 string hostip = this.txtHostIP.Text.Trim();
                 int hostport = 61005;
-                int.TryParse(this.txtHostUDPPort.Text, out hostport);
+                if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
                 if (hostip.ToLower() == "localhost")
                 {
                     hostip = "127.0.0.1";
@@ -1053,7 +1052,7 @@ namespace WindowsFormsApp1webapi
             {
                 string hostip = this.txtHostIP.Text.Trim();
                 int hostport = 61005;
-                int.TryParse(this.txtHostUDPPort.Text, out hostport);
+                if (!int.TryParse(this.txtHostUDPPort.Text, out hostport)) hostport = 61005;
                 if (hostip.ToLower() == "localhost")
                 {
                     hostip = "127.0.0.1";

@@ -119,9 +119,8 @@ namespace WindowsFormsApp1webapi
         {
             string endPoint = txtHostIP.Text.Trim();
             int port = 61005;
-            // If parsing fails, TryParse sets port to 0 rather than keeping 61005. An empty or
-            // invalid port box therefore produces port 0.
-            int.TryParse(txtHostUDPPort.Text, out port);
+            // An empty or invalid port box keeps 61005.
+            if (!int.TryParse(txtHostUDPPort.Text, out port)) port = 61005;
             if (endPoint.ToLower() == "localhost")
             {
                 endPoint = "127.0.0.1";
@@ -157,7 +156,7 @@ namespace WindowsFormsApp1webapi
             {
                 string endPoint = txtHostIP.Text.Trim();
                 int port = 61005;
-                int.TryParse(txtHostUDPPort.Text, out port);
+                if (!int.TryParse(txtHostUDPPort.Text, out port)) port = 61005;
                 // The same localhost mapping is repeated here, because this method reads the text
                 // boxes again rather than receiving values from the click handler.
                 if (endPoint.ToLower() == "localhost")
@@ -329,7 +328,7 @@ namespace WindowsFormsApp1webapi
         {
             string endPoint = txtHostIP.Text.Trim();
             int port = 61005;
-            int.TryParse(txtHostUDPPort.Text, out port);
+            if (!int.TryParse(txtHostUDPPort.Text, out port)) port = 61005;
             if (endPoint.ToLower() == "localhost")
             {
                 endPoint = "127.0.0.1";
@@ -358,7 +357,7 @@ namespace WindowsFormsApp1webapi
             {
                 string endPoint = txtHostIP.Text.Trim();
                 int port = 61005;
-                int.TryParse(txtHostUDPPort.Text, out port);
+                if (!int.TryParse(txtHostUDPPort.Text, out port)) port = 61005;
                 if (endPoint.ToLower() == "localhost")
                 {
                     endPoint = "127.0.0.1";
@@ -550,7 +549,7 @@ namespace WindowsFormsApp1webapi
             }
             string endPoint = txtHostIP.Text.Trim();
             int port = 61005;
-            int.TryParse(txtHostUDPPort.Text, out port);
+            if (!int.TryParse(txtHostUDPPort.Text, out port)) port = 61005;
             if (endPoint.ToLower() == "localhost")
             {
                 endPoint = "127.0.0.1";
@@ -590,7 +589,7 @@ namespace WindowsFormsApp1webapi
             {
                 string endPoint = txtHostIP.Text.Trim();
                 int port = 61005;
-                int.TryParse(txtHostUDPPort.Text, out port);
+                if (!int.TryParse(txtHostUDPPort.Text, out port)) port = 61005;
                 if (endPoint.ToLower() == "localhost")
                 {
                     endPoint = "127.0.0.1";
@@ -750,7 +749,7 @@ namespace WindowsFormsApp1webapi
             }
             string endPoint = txtHostIP.Text.Trim();
             int port = 61005;
-            int.TryParse(txtHostUDPPort.Text, out port);
+            if (!int.TryParse(txtHostUDPPort.Text, out port)) port = 61005;
             if (endPoint.ToLower() == "localhost")
             {
                 endPoint = "127.0.0.1";
@@ -788,7 +787,7 @@ namespace WindowsFormsApp1webapi
             {
                 string endPoint = txtHostIP.Text.Trim();
                 int port = 61005;
-                int.TryParse(txtHostUDPPort.Text, out port);
+                if (!int.TryParse(txtHostUDPPort.Text, out port)) port = 61005;
                 if (endPoint.ToLower() == "localhost")
                 {
                     endPoint = "127.0.0.1";
@@ -935,7 +934,7 @@ namespace WindowsFormsApp1webapi
             }
             string endPoint = txtHostIP.Text.Trim();
             int port = 61005;
-            int.TryParse(txtHostUDPPort.Text, out port);
+            if (!int.TryParse(txtHostUDPPort.Text, out port)) port = 61005;
             if (endPoint.ToLower() == "localhost")
             {
                 endPoint = "127.0.0.1";

@@ -78,15 +78,17 @@ namespace WindowsFormsApp1webapi
 	 request.Method = "POST";
 	 request.ContentType = "application/json";
 	 request.ContentLength = postdatabytes.Length;
-	 Stream requestStream = request.GetRequestStream();
+	 using (Stream requestStream = request.GetRequestStream())
+	 {
 	 requestStream.Write(postdatabytes, 0, postdatabytes.Length);
-	 requestStream.Close();
-	 // Closing the reader closes the response too; an open response holds one of the host's few
-	 // connections, and the next requests wait for it until they time out.
-	 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-	 StreamReader sr = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
+	 }
+	 // The reader and the response are closed even when reading fails; an open response holds one
+	 // of the host's few connections, and the next requests wait for it until they time out.
+	 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+	 using (StreamReader sr = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+	 {
 	 request_result = sr.ReadToEnd();
-	 sr.Close();
+	 }
 	 }
 	 catch (Exception e)
 	 {
@@ -160,7 +162,7 @@ namespace WindowsFormsApp1webapi
 	 new JProperty("设备序列号", snCode),
 	 new JProperty("门号", DoorNO),
 	 new JProperty("模拟进出", int.Parse(txt模拟进出.Text)),
-	 new JProperty("模拟卡号", int.Parse(txt模拟卡号.Text))
+	 new JProperty("模拟卡号", Int64.Parse(txt模拟卡号.Text))
 	 ))));
 	 jsonObject1.Add(new JProperty("id", 1001));
 	 string RetJson = PushToWebWithjson(jsonObject1.ToString(), 3000);

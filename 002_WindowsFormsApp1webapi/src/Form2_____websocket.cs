@@ -188,6 +188,11 @@ namespace WindowsFormsApp1webapi
                     // 主动推送的 刷卡记录:
                     //
 
+                    if (dgvSwipe.RowCount > 1000 && chk自动清空过多数据.Checked)
+                    {
+                        dgvSwipe.Rows.Clear();
+                    }
+
                     if (dgvSwipe.RowCount <= 1000 || chk自动清空过多数据.Checked == false)
                     {
                         txtNewRecords.AppendText(jsonVal.ToString());
@@ -230,7 +235,7 @@ namespace WindowsFormsApp1webapi
                             }
                             else  if ((int)item["记录类型"] == 2)
                             {
-                                if(((string)item["描述"]).IndexOf("远程开门") > 0)
+                                if(((string)item["描述"]).IndexOf("远程开门") >= 0)
                                 {
                                     int SN = (int)item["SN"];
                                     Int64 swipeCard = (Int64)item["卡号"];
@@ -408,7 +413,7 @@ namespace WindowsFormsApp1webapi
 
             int SN = int.Parse(txtControllerSN.Text);
             int doorno = int.Parse(txtDoorNO.Text);
-            int swipecard = int.Parse(txt模拟卡号.Text);
+            Int64 swipecard = Int64.Parse(txt模拟卡号.Text);
 
             JObject JSonCmd = new JObject();
             JSonCmd.Add(new JProperty("jsonrpc", "2.0"));

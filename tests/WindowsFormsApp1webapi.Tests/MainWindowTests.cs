@@ -65,8 +65,10 @@ namespace WindowsFormsApp1webapi.Tests
             app.Set(main, "txt模拟卡号", "5552");
             app.Set(main, "txt模拟进出", "1");
             app.Click(main, "btn远程开门模拟卡号");
-            JToken[] records = Records(App.First + 1)["记录信息"].Reverse().Take(2).Reverse().ToArray();
-            Assert.Equal(new[] { "5551 出门", "5552 进门" }, records.Select(r => r["卡号"] + " " + r["进出"]));
+            app.Set(main, "txt模拟卡号", "3000000001");   // ten digits, above the 32-bit limit
+            app.Click(main, "btn远程开门模拟卡号");
+            JToken[] records = Records(App.First + 1)["记录信息"].Reverse().Take(3).Reverse().ToArray();
+            Assert.Equal(new[] { "5551 出门", "5552 进门", "3000000001 进门" }, records.Select(r => r["卡号"] + " " + r["进出"]));
         }
 
         [Fact]

@@ -82,6 +82,9 @@ namespace WindowsFormsApp1webapi.Tests
             App.WaitFor(() => Log.Contains("<== 远程开门成功--卡号=4242, SN=" + (App.First + 17) + ", 门号=1"));
             Assert.Contains(App.First + 17 + " 4242", app.UI(() => app.Control<DataGridView>(monitor, "dgvSwipe").Rows.Cast<DataGridViewRow>()
                 .Select(r => r.Cells[0].Value + " " + r.Cells[2].Value)));
+            app.Set(monitor, "txt模拟卡号", "3000000001");   // ten digits, above the 32-bit limit
+            app.Click(monitor, "btn远程开门模拟卡号");
+            App.WaitFor(() => Log.Contains("<== 远程开门成功--卡号=3000000001, SN=" + (App.First + 17) + ", 门号=1"));
             app.Set(monitor, "txtControllerSN", App.First.ToString());
         }
 
@@ -159,7 +162,7 @@ namespace WindowsFormsApp1webapi.Tests
         }
 
         [Fact]
-        public void OnlyAThousandRecordsAreShownWhenAsked()
+        public void TooManyRecordsAreClearedWhenAsked()
         {
             app.UI(() =>
             {
@@ -167,15 +170,18 @@ namespace WindowsFormsApp1webapi.Tests
                 grid.Rows.Clear();
                 for (int i = 0; i < 1001; i++) grid.Rows.Add(0, i, 0L, "", 1, "", "", "");
             });
-            Check("chk自动清空过多数据", true);
-            string received = app.Text(monitor, "label2");
-            Swipe(App.First + 20, 32001);
-            App.WaitFor(() => app.Text(monitor, "label2") != received);
-            Assert.Equal(1001, app.UI(() => app.Control<DataGridView>(monitor, "dgvSwipe").RowCount));
             Check("chk自动清空过多数据", false);
             Swipe(App.First + 20, 32002);
             App.WaitFor(() => app.UI(() => app.Control<DataGridView>(monitor, "dgvSwipe").RowCount) == 1002);
             Assert.Equal(32002L, app.UI(() => app.Control<DataGridView>(monitor, "dgvSwipe").Rows[0].Cells[2].Value));
+            Check("chk自动清空过多数据", true);
+            string received = app.Text(monitor, "label2");
+            Swipe(App.First + 20, 32001);
+            App.WaitFor(() => app.Text(monitor, "label2") != received);
+            Check("chk自动清空过多数据", false);
+            // the grid is emptied and shows the new record
+            Assert.Equal(new object[] { 32001L }, app.UI(() => app.Control<DataGridView>(monitor, "dgvSwipe").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value).ToArray()));
+            Assert.Contains("32001", app.Text(monitor, "txtNewRecords"));
             app.Click(monitor, "btnClear");
         }
     }
