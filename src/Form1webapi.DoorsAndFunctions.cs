@@ -72,7 +72,7 @@ namespace WindowsFormsApp1webapi
 
 
             int allCount = 0;
-            int totalOfLastBetch = 0;
+            int lastRecordIndex = 0;
             // Caps the paging at 298 requests (countVar runs from 1 up to 299), at most 298,000
             // records, so a service that keeps answering full batches cannot keep the loop running
             // forever.
@@ -96,7 +96,7 @@ namespace WindowsFormsApp1webapi
                     {
                         // Holds the index of the last record in this batch; it is both the paging
                         // cursor and the value in the final log line.
-                        totalOfLastBetch = (int)(o_json_Reply["result"]["最后记录索引"]);
+                        lastRecordIndex = (int)(o_json_Reply["result"]["最后记录索引"]);
                         allCount += count;
 
                         JArray o_recordInfo = (JArray)o_json_Reply["result"]["记录信息"];
@@ -126,14 +126,14 @@ namespace WindowsFormsApp1webapi
                     if (count < queryCount)
                     {
                         logInfo(string.Format("{0} {1}  {2} 记录数= {3}, 最后记录索引 = {4}",
-                                    DateTime.Now.ToString("HH:mm:ss"), deviceSN, "提取记录 完成...", allCount, totalOfLastBetch));
+                                    DateTime.Now.ToString("HH:mm:ss"), deviceSN, "提取记录 完成...", allCount, lastRecordIndex));
                         break;
                     }
                     else
                     {
                         // Page forward: the next request asks for records after the last index of
                         // this batch, starting from -1 on the first request.
-                        o_json["params"][0]["已取记录的最后记录索引"] = totalOfLastBetch;//继续读下一批记录
+                        o_json["params"][0]["已取记录的最后记录索引"] = lastRecordIndex;//继续读下一批记录
                         // Keeps the form responsive between batches, because every request blocks
                         // the UI thread for up to 6000 ms.
                         Application.DoEvents();

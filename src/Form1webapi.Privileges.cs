@@ -359,7 +359,7 @@ namespace WindowsFormsApp1webapi
             jo.Add(new JProperty("jsonrpc", "2.0"));
             jo.Add(new JProperty("method", "上传全部权限"));
             JArray jsonArray = new JArray();
-            int deltQckNUM;
+            int timeoutMs;
             String message;
 
             // This builds totalcardNO entries with consecutive card numbers, starting at
@@ -392,13 +392,13 @@ namespace WindowsFormsApp1webapi
           // The reply timeout grows with the batch. Below 1000 cards the base of 6000 ms is used.
           // At 1000 or more it adds 4 ms per card, so 2500 cards wait 2500*4+6000 = 16000 ms. The
           // logged estimate uses integer division, so it shows 2500*4/1000 = 10 seconds.
-          deltQckNUM = 6000;
+          timeoutMs = 6000;
           if (totalcardNO >= 1000)
           {
-               deltQckNUM = totalcardNO * 4 + deltQckNUM;
+               timeoutMs = totalcardNO * 4 + timeoutMs;
                logInfo($"         大约需要{totalcardNO* 4/1000}秒左右, 如果只是卡号不同 时间只要{ totalcardNO / 1000}秒左右 ");
           }
-          message = PushToWebWithjson(jo.ToString(), deltQckNUM);
+          message = PushToWebWithjson(jo.ToString(), timeoutMs);
            
             if (message.Length == 0)
             {
@@ -496,13 +496,13 @@ namespace WindowsFormsApp1webapi
             // The download timeout follows the count read just before. Below 600 records it stays
             // at 6000 ms. At 600 or more it adds 5 ms per record, so 2000 records wait 2000*5+6000
             // = 16000 ms.
-            int deltQckNUM = 6000;
+            int timeoutMs = 6000;
             if (controllerPrivilegeTotal >= 600)
             {
-                deltQckNUM = controllerPrivilegeTotal * 5 + deltQckNUM;
+                timeoutMs = controllerPrivilegeTotal * 5 + timeoutMs;
                 logInfo($"         大约需要{controllerPrivilegeTotal*5/1000}秒左右 ");
             }
-            String message = PushToWebWithjson(jo.ToString(), deltQckNUM);
+            String message = PushToWebWithjson(jo.ToString(), timeoutMs);
 
             if (message.Length == 0)
             {

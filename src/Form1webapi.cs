@@ -258,7 +258,7 @@ namespace WindowsFormsApp1webapi
 	 logInfo(string.Format(ss, DateTime.Now.ToString("HH:mm:ss"), snCode, "准备提取...", ""));
 	 int eachReadCount = 1000;
 	 int maxCount = 300000 / eachReadCount;
-	 int num = 1;
+	 int requestCount = 1;
 	 JObject jsonObject1 = new JObject();
 	 jsonObject1.Add(new JProperty("jsonrpc", "2.0"));
 	 jsonObject1.Add(new JProperty("method", "提取记录"));
@@ -275,9 +275,9 @@ namespace WindowsFormsApp1webapi
 	 int newestIndex = 0;
 	 int firstIndex = -1;
 	 int lastIndex = -1;
-	 // The loop allows at most 299 requests, because num starts at 1 and the post-increment stops
+	 // The loop allows at most 299 requests, because requestCount starts at 1 and the post-increment stops
 	 // it at 300; at 1000 records per page that caps one run near 300,000 records.
-	 while ((num++) < maxCount) // 30万个记录
+	 while ((requestCount++) < maxCount) // 30万个记录
 	 {
 	 // Record pages get a 6-second timeout instead of the usual 3 seconds.
 	 string RetJson = PushToWebWithjson(jsonObject1.ToString(), 6000);
@@ -292,9 +292,9 @@ namespace WindowsFormsApp1webapi
 	 break;
 	 }
 	 JObject jObject = JObject.Parse(RetJson);
-	 int RecordCount = (int)jObject["result"]["提取记录数"];
+	 int pageRecordCount = (int)jObject["result"]["提取记录数"];
 	 Int64 lastcard = 0;
-	 if (RecordCount > 0)
+	 if (pageRecordCount > 0)
 	 {
 	 newestIndex = (int)jObject["result"]["最后记录索引"];
 	 // After the first page, firstIndex holds the newest index that was seen first. When the
@@ -308,7 +308,7 @@ namespace WindowsFormsApp1webapi
 	 done = true;
 	 break;
 	 }
-	 recordCount = recordCount + RecordCount;
+	 recordCount = recordCount + pageRecordCount;
 	 JArray recordJsonArray = (JArray)jObject["result"]["记录信息"];
 	 for (int k = 0; k < recordJsonArray.Count; k++)
 	 {
@@ -321,9 +321,9 @@ namespace WindowsFormsApp1webapi
 	 dgvSwipe.Rows.Add(aa);
 	 }
 	 }
-	 if (RecordCount < eachReadCount)
+	 if (pageRecordCount < eachReadCount)
 	 {
-	 if (RecordCount > 0)
+	 if (pageRecordCount > 0)
 	 {
 	 // A short page with records means this is the tail end. The next request resumes two past the
 	 // newest index instead of at it, and firstIndex is fixed here if no full page came before.

@@ -1007,7 +1007,7 @@ namespace WindowsFormsApp1webapi
             this.Controls.Add(this.groupBox1);
             this.Name = "Form2实时监控_websocket";
             this.Text = "Form2 实时监控_websocket";
-            this.Load += new System.EventHandler(this.Form2实时监控_websocket_Load);
+            this.Load += new System.EventHandler(this.Form4查看版本_websocket_Load);
             this.contextMenuStrip1.ResumeLayout(false);
             this.tabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);

@@ -174,13 +174,13 @@ namespace WindowsFormsApp1webapi
                     }
                     // The casts assume cells 1 and 2 hold boxed ints. Any other type or a null
                     // throws here.
-                    int doorID = (int)row.Cells[1].Value;
+                    int devSN = (int)row.Cells[1].Value;
                     int nDoorNO = (int)row.Cells[2].Value;
                     // Several rows can share one controller SN, one per door. mylist makes sure
                     // each controller is read and written only once per run.
-                    if (mylist.IndexOf(doorID) < 0)
+                    if (mylist.IndexOf(devSN) < 0)
                     {
-                        mylist.Add(doorID);
+                        mylist.Add(devSN);
                         int ret = 1;
                         string strInfo = "";
 
@@ -190,7 +190,7 @@ namespace WindowsFormsApp1webapi
                         // is treated as reachable.
                         if ((string)row.Cells[3].Value == "???    断开")
                         {
-                            logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 断开\r\n", doorID));
+                            logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 断开\r\n", devSN));
                         }
                         else
                         {
@@ -198,7 +198,7 @@ namespace WindowsFormsApp1webapi
                             strInfo = "未知状态";
 
                             WGController32_CSharp.WGPacketShort myPacket = new WGController32_CSharp.WGPacketShort();
-                            myPacket.iDevSn = doorID;
+                            myPacket.iDevSn = devSN;
                             myPacket.Reset();
                             myPacket.functionID = 0x92;
                             ret = myPacket.runCloud(endPoint, port);
@@ -220,7 +220,7 @@ namespace WindowsFormsApp1webapi
                                 int ipPortR = myPacket.recv[28] + (myPacket.recv[29] << 8);
                                 if (endPoint == strR && strL == "0.0.0.0")
                                 {
-                                    strInfo = "控制器" + doorID + " TCP连接 已配置";
+                                    strInfo = "控制器" + devSN + " TCP连接 已配置";
                                     strInfo += ";TCP: " + strR + ":" + ipPortR;
                                 }
                                 else
@@ -278,7 +278,7 @@ namespace WindowsFormsApp1webapi
                                         ret = myPacket.runCloud(endPoint, port);
                                         if (ret == 1)
                                         {
-                                            strInfo = string.Format("控制器{0} UDP切换为TCP连接成功.", doorID);
+                                            strInfo = string.Format("控制器{0} UDP切换为TCP连接成功.", devSN);
 
                                             myPacket.Reset();
                                             // The restart is sent only after a successful write,
@@ -310,7 +310,7 @@ namespace WindowsFormsApp1webapi
                             }
                             else
                             {
-                                logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0}-- 通信失败\r\n", doorID, nDoorNO));
+                                logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0}-- 通信失败\r\n", devSN, nDoorNO));
 
                             }
 
@@ -369,18 +369,18 @@ namespace WindowsFormsApp1webapi
                     {
                         return;
                     }
-                    int doorID = (int)row.Cells[1].Value;
+                    int devSN = (int)row.Cells[1].Value;
                     int nDoorNO = (int)row.Cells[2].Value;
-                    if (mylist.IndexOf(doorID) < 0)
+                    if (mylist.IndexOf(devSN) < 0)
                     {
-                        mylist.Add(doorID);
+                        mylist.Add(devSN);
                         int ret = 1;
                         string strInfo = "";
 
 
                         if ((string)row.Cells[3].Value == "???    断开")
                         {
-                            logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 断开\r\n", doorID));
+                            logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 断开\r\n", devSN));
                         }
                         else
                         {
@@ -388,7 +388,7 @@ namespace WindowsFormsApp1webapi
                             strInfo = "未知状态";
 
                             WGController32_CSharp.WGPacketShort myPacket = new WGController32_CSharp.WGPacketShort();
-                            myPacket.iDevSn = doorID;
+                            myPacket.iDevSn = devSN;
                             myPacket.Reset();
                             myPacket.functionID = 0x92;
                             ret = myPacket.runCloud(endPoint, port);
@@ -451,7 +451,7 @@ namespace WindowsFormsApp1webapi
                                         ret = myPacket.runCloud(endPoint, port);
                                         if (ret == 1)
                                         {
-                                            strInfo = string.Format("控制器{0} TCP切换为UDP连接成功.", doorID);
+                                            strInfo = string.Format("控制器{0} TCP切换为UDP连接成功.", devSN);
 
                                             myPacket.Reset();
                                             myPacket.functionID = 0xF2;
@@ -478,7 +478,7 @@ namespace WindowsFormsApp1webapi
                             }
                             else
                             {
-                                logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0}-- 通信失败\r\n", doorID, nDoorNO));
+                                logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0}-- 通信失败\r\n", devSN, nDoorNO));
 
                             }
 
@@ -601,18 +601,18 @@ namespace WindowsFormsApp1webapi
                     {
                         return;
                     }
-                    int doorID = (int)row.Cells[1].Value;
+                    int devSN = (int)row.Cells[1].Value;
                     int nDoorNO = (int)row.Cells[2].Value;
-                    if (mylist.IndexOf(doorID) < 0)
+                    if (mylist.IndexOf(devSN) < 0)
                     {
-                        mylist.Add(doorID);
+                        mylist.Add(devSN);
                         int ret = 1;
                         string strInfo = "";
 
 
                         if ((string)row.Cells[3].Value == "???    断开")
                         {
-                            logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 断开\r\n", doorID));
+                            logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 断开\r\n", devSN));
                         }
                         else
                         {
@@ -620,7 +620,7 @@ namespace WindowsFormsApp1webapi
                             strInfo = "未知状态";
 
                             WGController32_CSharp.WGPacketShort myPacket = new WGController32_CSharp.WGPacketShort();
-                            myPacket.iDevSn = doorID;
+                            myPacket.iDevSn = devSN;
                             myPacket.Reset();
                             myPacket.functionID = 0x92;
                             ret = myPacket.runCloud(endPoint, port);
@@ -640,7 +640,7 @@ namespace WindowsFormsApp1webapi
                                 //如果当前模式不是双IP的，则设置为1为UDP 2为TCP
                                 if (!(strL == "0.0.0.0") && !(strR == "0.0.0.0"))
                                 {
-                                    logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 已配置了两个服务器\r\n", doorID));
+                                    logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 已配置了两个服务器\r\n", devSN));
 
                                     myPacket.close();
                                     continue;
@@ -693,7 +693,7 @@ namespace WindowsFormsApp1webapi
                                         // no-retry call as the other layouts.
                                         if (ret == 1)
                                         {
-                                            strInfo = string.Format("控制器{0} 双服务器设置成功.", doorID);
+                                            strInfo = string.Format("控制器{0} 双服务器设置成功.", devSN);
 
                                             myPacket.Reset();
                                             myPacket.functionID = 0xF2;
@@ -718,7 +718,7 @@ namespace WindowsFormsApp1webapi
                             }
                             else
                             {
-                                logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0}-- 通信失败\r\n", doorID, nDoorNO));
+                                logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0}-- 通信失败\r\n", devSN, nDoorNO));
 
                             }
 
@@ -799,18 +799,18 @@ namespace WindowsFormsApp1webapi
                     {
                         return;
                     }
-                    int doorID = (int)row.Cells[1].Value;
+                    int devSN = (int)row.Cells[1].Value;
                     int nDoorNO = (int)row.Cells[2].Value;
-                    if (mylist.IndexOf(doorID) < 0)
+                    if (mylist.IndexOf(devSN) < 0)
                     {
-                        mylist.Add(doorID);
+                        mylist.Add(devSN);
                         int ret = 1;
                         string strInfo = "";
 
 
                         if ((string)row.Cells[3].Value == "???    断开")
                         {
-                            logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 断开\r\n", doorID));
+                            logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0} -- 断开\r\n", devSN));
                         }
                         else
                         {
@@ -818,7 +818,7 @@ namespace WindowsFormsApp1webapi
                             strInfo = "未知状态";
 
                             WGController32_CSharp.WGPacketShort myPacket = new WGController32_CSharp.WGPacketShort();
-                            myPacket.iDevSn = doorID;
+                            myPacket.iDevSn = devSN;
                             myPacket.Reset();
                             myPacket.functionID = 0x92;
                             ret = myPacket.runCloud(endPoint, port);
@@ -877,7 +877,7 @@ namespace WindowsFormsApp1webapi
                                     ret = myPacket.runCloud(endPoint, port);
                                     if (ret == 1)
                                     {
-                                        strInfo = string.Format("控制器{0} 双服务器(1为UDP, 2为TCP) 设置成功.", doorID);
+                                        strInfo = string.Format("控制器{0} 双服务器(1为UDP, 2为TCP) 设置成功.", devSN);
 
                                         myPacket.Reset();
                                         myPacket.functionID = 0xF2;
@@ -901,7 +901,7 @@ namespace WindowsFormsApp1webapi
                             }
                             else
                             {
-                                logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0}-- 通信失败\r\n", doorID, nDoorNO));
+                                logInfo(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + string.Format("--SN={0}-- 通信失败\r\n", devSN, nDoorNO));
 
                             }
 

@@ -146,14 +146,14 @@ namespace WindowsFormsApp1webapi
 				// Controllers are split into batches of at least 10 and at least this many each,
 				// one thread per batch. For example, 95 controllers and 4 threads give 95/4 = 23,
 				// so there are four threads of 23 and a fifth thread for the remaining 3.
-				int threadCntSku = gSelectcon.Count / (int)threadnumericUpDown1.Value;
+				int snCntPerThread = gSelectcon.Count / (int)threadnumericUpDown1.Value;
 
 				foreach (int snVal in gSelectcon)
 				{
 					arrsnthread.Add(snVal);
 					// A batch is handed to its thread once it reaches the larger of 10 and
-					// threadCntSku.
-					if(arrsnthread.Count>=10 && arrsnthread.Count >= threadCntSku)
+					// snCntPerThread.
+					if(arrsnthread.Count>=10 && arrsnthread.Count >= snCntPerThread)
                     {
 						System.Threading.Thread thread3 = new Thread(new ParameterizedThreadStart(watch5secThreadWithArrSN));
 						thread3.Start(arrsnthread);

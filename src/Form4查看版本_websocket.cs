@@ -56,7 +56,7 @@ namespace WindowsFormsApp1webapi
             txtlogInfo.AppendText(info);
         }
 
-        private void Form2实时监控_websocket_Load(object sender, EventArgs e)
+        private void Form4查看版本_websocket_Load(object sender, EventArgs e)
         {
             btn开始实时监控.PerformClick();
             this.WindowState = FormWindowState.Maximized;
