@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WindowsFormsApp1webapi;
 
 namespace WindowsFormsApp1webapi
 {

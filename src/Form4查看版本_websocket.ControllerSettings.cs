@@ -7,7 +7,6 @@ using System.Net;
 using System.Diagnostics;   // Debug.WriteLine
 
 using WGController32_CSharp;
-using WindowsFormsApp1webapi;
 using WebSocketSharp;
 
 namespace WindowsFormsApp1webapi
@@ -124,18 +123,16 @@ namespace WindowsFormsApp1webapi
                             // Server 1 gets the second server's address. GetAddressBytes yields 4
                             // bytes only for an IPv4 address, which is what this copy expects.
                             Array.Copy(IPAddress.Parse(this.secondServerIP).GetAddressBytes(), 0, packetshort.data, 0, 4); // IP address
-                            int n_port = (int)hostport;
                             // The port is written low byte first. For example, 61005 = 0xEE4D
                             // gives data[4]=0x4D and data[5]=0xEE. Both servers get hostport, not
                             // a port of their own.
-                            packetshort.data[4] = (byte)((n_port >> 0) & 0xFF);
-                            packetshort.data[5] = (byte)((n_port >> 8) & 0xFF);
+                            packetshort.data[4] = (byte)((hostport >> 0) & 0xFF);
+                            packetshort.data[5] = (byte)((hostport >> 8) & 0xFF);
 
                             // Server 2, at data[16..21], gets the host address and port.
                             Array.Copy(IPAddress.Parse(hostip).GetAddressBytes(), 0, packetshort.data, 16, 4); // IP address
-                            int n_port1 = (int)hostport;
-                            packetshort.data[20] = (byte)((n_port1 >> 0) & 0xFF);
-                            packetshort.data[21] = (byte)((n_port1 >> 8) & 0xFF);
+                            packetshort.data[20] = (byte)((hostport >> 0) & 0xFF);
+                            packetshort.data[21] = (byte)((hostport >> 8) & 0xFF);
 
 
                             ret = packetshort.runCloud(hostip, hostport);
@@ -219,7 +216,7 @@ namespace WindowsFormsApp1webapi
             }
 
 
-            callFunc(string.Format("确定要对 控制器增加第二个服务器?"),
+            callFunc("确定要对 控制器增加第二个服务器?",
                 new ThreadStart(双UDP服务器设置ToolStripMenuItem_ClickReal));
 
 
@@ -333,9 +330,8 @@ namespace WindowsFormsApp1webapi
                                 // Server 1 becomes the host itself, with hostport written
                                 // little-endian at data[4..5].
                                 Array.Copy(IPAddress.Parse(hostip).GetAddressBytes(), 0, packetshort.data, 0, 4); // IP address
-                                int n_port = (int)hostport;
-                                packetshort.data[4] = (byte)((n_port >> 0) & 0xFF);
-                                packetshort.data[5] = (byte)((n_port >> 8) & 0xFF);
+                                packetshort.data[4] = (byte)((hostport >> 0) & 0xFF);
+                                packetshort.data[5] = (byte)((hostport >> 8) & 0xFF);
 
 
                                 // new 第2个UDP server的IP,port
@@ -346,9 +342,8 @@ namespace WindowsFormsApp1webapi
                                 // The second server goes into data[36..41], which is read back as
                                 // recv[44..49]. It uses the same hostport.
                                 Array.Copy(IPAddress.Parse(this.secondServerIP).GetAddressBytes(), 0, packetshort.data, 36, 4); // IP address
-                                int n_port2 = (int)hostport;
-                                packetshort.data[40] = (byte)((n_port2 >> 0) & 0xFF);
-                                packetshort.data[41] = (byte)((n_port2 >> 8) & 0xFF);
+                                packetshort.data[40] = (byte)((hostport >> 0) & 0xFF);
+                                packetshort.data[41] = (byte)((hostport >> 8) & 0xFF);
 
 
                                 ret = packetshort.runCloud(hostip, hostport);
@@ -537,7 +532,7 @@ namespace WindowsFormsApp1webapi
         //启用门磁报警记录
         private void 启用门磁报警记录ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            callFunc(string.Format("确定要 启用-记录门磁按钮报警事件?"),
+            callFunc("确定要 启用-记录门磁按钮报警事件?",
                 new ThreadStart(启用门磁报警记录ToolStripMenuItem_ClickReal));
         }
         /// <summary>
@@ -596,7 +591,7 @@ namespace WindowsFormsApp1webapi
                         if (ret == 1)
                         {
                             // This value is read but not used further.
-                            int n_StartUpReport = (int)packetshort.recv[8];
+                            int n_StartUpReport = packetshort.recv[8];
                         }
                         if (ret == 1)
                         {
@@ -628,7 +623,7 @@ namespace WindowsFormsApp1webapi
         //停用门磁报警记录
         private void 停用门磁报警记录ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            callFunc(string.Format("确定要 停用-记录门磁按钮报警事件?"), new ThreadStart(停用门磁报警记录ToolStripMenuItem_ClickReal));
+            callFunc("确定要 停用-记录门磁按钮报警事件?", new ThreadStart(停用门磁报警记录ToolStripMenuItem_ClickReal));
         }
         /// <summary>
         /// Same as the enable path, but with data[0]=0x00. Success is still judged by the reply
@@ -685,7 +680,7 @@ namespace WindowsFormsApp1webapi
                         int ret = packetshort.runCloud(hostip, hostport);
                         if (ret == 1)
                         {
-                            int n_StartUpReport = (int)packetshort.recv[8];
+                            int n_StartUpReport = packetshort.recv[8];
                         }
                         if (ret == 1)
                         {
@@ -951,7 +946,7 @@ namespace WindowsFormsApp1webapi
         //启用192个字节上传
         private void 上传192字节ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            callFunc(string.Format("确定要 设置上传192字节?"), new ThreadStart(上传192字节ToolStripMenuItem_ClickReal));
+            callFunc("确定要 设置上传192字节?", new ThreadStart(上传192字节ToolStripMenuItem_ClickReal));
         }
         //启用192个字节上传
         private void 上传192字节ToolStripMenuItem_ClickReal()
@@ -1032,7 +1027,7 @@ namespace WindowsFormsApp1webapi
         //通信异常重启 5分钟
         private void 启用通信异常重启5分钟ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            callFunc(string.Format("确定要 打开 控制器的通信异常重启保护?"), new ThreadStart(启用通信异常重启5分钟ToolStripMenuItem_ClickReal));
+            callFunc("确定要 打开 控制器的通信异常重启保护?", new ThreadStart(启用通信异常重启5分钟ToolStripMenuItem_ClickReal));
         }
         /// <summary>
         /// Sends a single write that turns on restart after lost contact, with a period of 5

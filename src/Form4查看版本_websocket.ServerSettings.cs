@@ -135,7 +135,7 @@ namespace WindowsFormsApp1webapi
             }
             // The actual work runs in the ...Real method via callFunc after the confirmation
             // prompt.
-            this.callFunc(string.Format("确定要 对控制器的从UDP切换为TCP连接?", new object[0]),
+            this.callFunc("确定要 对控制器的从UDP切换为TCP连接?",
                new ThreadStart(this.从UDP切换为TCP当前服务器ToolStripMenuItem_ClickReal));
         }
 
@@ -338,7 +338,7 @@ namespace WindowsFormsApp1webapi
                 MessageBox.Show(string.Format("输入有效的服务器IP (不能是{0})", txtHostIP.Text.Trim()));
                 return;
             }
-            this.callFunc(string.Format("确定要 控制器从TCP切换为UDP连接?", new object[0]),
+            this.callFunc("确定要 控制器从TCP切换为UDP连接?",
                new ThreadStart(this.从TCP切换为UDP当前服务器ToolStripMenuItem_ClickReal));
         }
 
@@ -559,7 +559,7 @@ namespace WindowsFormsApp1webapi
                 MessageBox.Show(string.Format("输入有效的服务器IP (不能是{0})", txtHostIP.Text.Trim()));
                 return;
             }
-            this.callFunc(string.Format("确定要对 控制器增加第二个服务器?", new object[0]),
+            this.callFunc("确定要对 控制器增加第二个服务器?",
                new ThreadStart(this.配置第二个服务器ToolStripMenuItem_ClickReal));
         }
 
@@ -759,7 +759,7 @@ namespace WindowsFormsApp1webapi
                 MessageBox.Show(string.Format("输入有效的服务器IP (不能是{0})", txtHostIP.Text.Trim()));
                 return;
             }
-            this.callFunc(string.Format("确定要对 控制器增加第二个服务器?", new object[0]),
+            this.callFunc("确定要对 控制器增加第二个服务器?",
                new ThreadStart(this.配置双服务器1为UDP2为TCPToolStripMenuItem_ClickReal));
         }
 
@@ -944,7 +944,7 @@ namespace WindowsFormsApp1webapi
                 MessageBox.Show(string.Format("输入有效的服务器IP (不能是{0})", txtHostIP.Text.Trim()));
                 return;
             }
-            this.callFunc(string.Format("确定要对 控制器增加第二个服务器?", new object[0]),
+            this.callFunc("确定要对 控制器增加第二个服务器?",
                new ThreadStart(this.配置双服务器1为TCP2为UDPToolStripMenuItem_ClickReal));
         }
 

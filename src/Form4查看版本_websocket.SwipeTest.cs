@@ -488,10 +488,9 @@ namespace WindowsFormsApp1webapi
 										{
 											JObject item = (JObject)records2[i2];
 											object[] pl = { (int)item["索引位"], (long)item["卡号"], (string)item["时间"], (int)item["门号"], (string)item["进出"], (string)item["有效"], (string)item["描述"] };
-											JObject item2 = (JObject)records2[i2];
-											wglogSwipe(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") +SN.ToString()+" "+ item2.ToString().Replace("\r\n", "").Replace(",  ",", ").Replace("  ", ""));
+											wglogSwipe(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") +SN.ToString()+" "+ item.ToString().Replace("\r\n", "").Replace(",  ",", ").Replace("  ", ""));
 
-											if(dayIsSame) arrSpecialData.Add(SN.ToString() + " " + item2.ToString().Replace("\r\n", "").Replace(",  ", ", ").Replace("  ", ""));
+											if(dayIsSame) arrSpecialData.Add(SN.ToString() + " " + item.ToString().Replace("\r\n", "").Replace(",  ", ", ").Replace("  ", ""));
 											// A record with card number 0 is counted as a reset
 											// record.
 											if ((long)item["卡号"] == 0) recordResetCnt++;// 无卡/密码
@@ -547,7 +546,7 @@ namespace WindowsFormsApp1webapi
 		private void 提取问题时间段的门禁记录001ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			// The extraction runs only after the user confirms.
-			callFunc(string.Format("确定要 提取记录?"), 提取问题时间段的门禁记录001ToolStripMenuItem_ClickReal);
+			callFunc("确定要 提取记录?", 提取问题时间段的门禁记录001ToolStripMenuItem_ClickReal);
 		}
 		private delegate void dlgtdisplayNewestLog(string strResult);
 	}

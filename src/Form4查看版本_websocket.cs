@@ -248,8 +248,7 @@ namespace WindowsFormsApp1webapi
 
                             if (dgvSwipe.RowCount <= 1000 || chk自动清空过多数据.Checked == false)
                             {
-                                var jso = item;
-                                Object[] rowvalues = new Object[] { (int)jso["SN"], (int)jso["索引位"], (Int64)jso["卡号"], (string)jso["时间"], (int)jso["门号"], (string)jso["进出"], (string)jso["有效"], (string)jso["描述"] };
+                                Object[] rowvalues = new Object[] { (int)item["SN"], (int)item["索引位"], (Int64)item["卡号"], (string)item["时间"], (int)item["门号"], (string)item["进出"], (string)item["有效"], (string)item["描述"] };
                                 dgvSwipe.Rows.Insert(0, rowvalues);
                             }
                             recordcount++;
@@ -315,7 +314,7 @@ namespace WindowsFormsApp1webapi
 
                 try
                 {
-                    using (WebSocket ws = new WebSocket("ws://" + strHost + ":" + WSPort.ToString(),new string [] { } ))
+                    using (WebSocket ws = new WebSocket("ws://" + strHost + ":" + WSPort.ToString()))
                     {
                         ws.OnOpen += (sender1, e1) =>
                         {
